@@ -766,10 +766,10 @@ public class UnityMain : MonoBehaviour, IGUI {
 	}
 	
 	public void ParentDropFeedback( int amount ) {
-		if ( amount != 0 && GameMain.parent_income != 0 ) {
-			// This expects parent_income to be read before the drop is applied; a result at or
-			// below zero means support has stopped.
-			if ( GameMain.parent_income - amount > 0 ) {
+		if ( amount != 0 ) {
+			// GameMain.parent_income already holds the lowered value; zero means support has
+			// stopped.
+			if ( GameMain.parent_income > 0 ) {
 				delayedMessages.Add( "Due to financial problems, your parents have decided to send you " + currency + Math.Abs( amount ) + " less per week. You now get " + currency + GameMain.parent_income + " per week." );
 				GMsg( "`messagebox" );
 			}
