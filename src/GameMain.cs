@@ -621,7 +621,7 @@ public static class GameMain {
 			courage = 100;
 		}
 		if (courage < 0) {
-			pos += courage;
+			pos -= courage;
 			courage = 0;
 		}
 		gui.CourageFeedback(pos);
@@ -636,7 +636,7 @@ public static class GameMain {
 			health = 100;
 		}
 		if (health < 0) {
-			pos += health;
+			pos -= health;
 			health = 0;
 		}
 		gui.HealthFeedback(pos);
@@ -651,7 +651,7 @@ public static class GameMain {
 			hope = 100;
 		}
 		if (hope < 0) {
-			pos += hope;
+			pos -= hope;
 			hope = 0;
 		}
 		gui.HopeFeedback(pos);

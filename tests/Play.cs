@@ -11,4 +11,16 @@ public static class Play {
 		UnityMain.messageBox = null;
 		return new Engine();
 	}
+	
+	/// <summary>
+	/// Ends the turn as every action does, then clicks "Go to sleep".
+	/// </summary>
+	public static void Sleep( Engine engine ) {
+		engine.game.EndTurn();
+		engine.Click( "Go to sleep" );
+	}
+	
+	public static string Log( Engine engine ) {
+		return string.Join( "\n", engine.game.log );
+	}
 }
