@@ -552,6 +552,7 @@ public static class GameMain {
 			// Pays rent, and debt if outstanding (from MMO subscription for example)
 			if (Pay(rent + debt)) {
 				gui.RentFeedback(rent + debt);
+				debt = 0;
 				return true;
 			}
 			// Can't pay overdue rent
