@@ -64,7 +64,7 @@ namespace UnityEngine {
 		}
 		
 		public static void Box( Rect position, Texture image, GUIStyle style ) {
-			Picture( image ?? style.normal.background );
+			Picture( image );
 		}
 		
 		public static void Box( Rect position, GUIContent content, GUIStyle style ) {
