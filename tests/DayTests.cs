@@ -68,4 +68,26 @@ public class DayTests {
 		Assert.Equal( health - 20, GameMain.health );
 		Assert.Contains( "You don't have anything to eat today!", Play.Log( engine ) );
 	}
+	
+	[Fact]
+	public void ASickDayPassesWithoutAnAction() {
+		Engine engine = Play.Start();
+		GameMain.illness_duration = 2;
+		Play.Sleep( engine );
+		engine.Click( "Ok" );
+		Assert.Contains( "You are unable to do anything today due to illness.", Play.Log( engine ) );
+		Assert.Equal( 1, GameMain.illness_duration );
+		Assert.Contains( "[ Go to sleep ]", engine.Screen() );
+	}
+	
+	[Fact]
+	public void AnAddictedPlayerPlaysTheMMOUnasked() {
+		Engine engine = Play.Start();
+		GameMain.mmo_addiction = 101;
+		Play.Sleep( engine );
+		engine.Click( "Ok" );
+		Assert.Contains( "You decide to spend today playing that one awesome MMO again.", Play.Log( engine ) );
+		Assert.True( GameMain.mmo_subscription_enabled );
+		Assert.Contains( "[ Go to sleep ]", engine.Screen() );
+	}
 }

@@ -7,6 +7,7 @@ public class StartTests {
 		string screen = engine.Screen();
 		Assert.Contains( "Day 1\n", screen );
 		Assert.Contains( "Cash: Y500", screen );
+		Assert.Matches( @"\(picture: general[1-5]\)", screen );
 		Assert.Contains( "[ Buy things online ]", screen );
 		Assert.Contains( "[ View items ]", screen );
 		Assert.EndsWith( "(sound: BackgroundNoiseActive)", screen );
