@@ -455,6 +455,8 @@ public class UnityMain : MonoBehaviour, IGUI {
 		currentsound = name;
 		if ( name == "Silence" || mute ) {
 			backgroundChannel.Stop();
+			// Cleared as in MuteButton, so the next request reloads even the same clip.
+			backgroundSound = null;
 		}
 		else {
 			if ( backgroundSound != null ) {

@@ -114,5 +114,9 @@ public class ActionTests {
 		Assert.EndsWith( "[ Unmute ]\n(sound: none)", engine.Screen() );
 		engine.Click( "Unmute" );
 		Assert.EndsWith( "[ Mute ]\n(sound: BackgroundNoiseActive)", engine.Screen() );
+		// Silence, then the clip that played before it.
+		engine.game.ChangeSound2( "Silence" );
+		engine.game.ChangeSound2( "BackgroundNoiseActive" );
+		Assert.EndsWith( "(sound: BackgroundNoiseActive)", engine.Screen() );
 	}
 }
