@@ -457,7 +457,7 @@ public static class GameMain {
 			// WelfareIncome.
 			if (welfare_income == 0) welfare_start = day;
 			// Each success adds 30 to 99 to the weekly welfare.
-			int gain = new Random().Next(30, 100);
+			int gain = rand.Next(30, 100);
 			welfare_income += gain;
 			gui.WelfareChangeFeedback(gain);
 			gui.EndTurn();
