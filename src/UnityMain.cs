@@ -98,7 +98,7 @@ public class UnityMain : MonoBehaviour, IGUI {
 		// would fail here.
 		backgroundChannel = (AudioSource)Camera.main.gameObject.AddComponent( "AudioSource" );
 		// At startup the sound is applied at once, not queued, because nothing is playing yet.
-		ChangeSound2( "BackgroundNoisePassive" );
+		ApplySound( "BackgroundNoisePassive" );
 		
 		log = new List< string >();
 		backlog = new List< string >();
@@ -193,7 +193,7 @@ public class UnityMain : MonoBehaviour, IGUI {
 								return;
 								
 							case "picture":
-								ChangePicture2( delayedMessages[ 0 ] );
+								ApplyPicture( delayedMessages[ 0 ] );
 								delayedMessages.Remove( delayedMessages[ 0 ] );
 								
 								backlog.Remove( backlog[ 0 ] );
@@ -210,7 +210,7 @@ public class UnityMain : MonoBehaviour, IGUI {
 								return;
 								
 							case "bgsound":
-								ChangeSound2( delayedMessages[ 0 ] );
+								ApplySound( delayedMessages[ 0 ] );
 								delayedMessages.Remove( delayedMessages[ 0 ] );
 								
 								backlog.Remove( backlog[ 0 ] );
@@ -326,16 +326,16 @@ public class UnityMain : MonoBehaviour, IGUI {
 	}
 	
 	/// <summary>
-	/// The sound stop is queued, but EndGame2 runs immediately. Camera colour and the ending texts
+	/// The sound stop is queued, but ShowEnding runs immediately. Camera colour and the ending texts
 	/// are set now, while the end box appears only after the queued lines and the four-second
 	/// delay.
 	/// </summary>
 	public void EndGame( GameMain.EndingFlag ending ) {
 		ChangeSound( "Silence" );
-		EndGame2( ending );
+		ShowEnding( ending );
 	}
 	
-	public void EndGame2( GameMain.EndingFlag ending ) {
+	public void ShowEnding( GameMain.EndingFlag ending ) {
 		Camera.main.backgroundColor = Color.black;
 		string lastLetter = "";
 		switch ( ending ) {
@@ -372,7 +372,7 @@ public class UnityMain : MonoBehaviour, IGUI {
 	}
 	
 	/// <summary>
-	/// Queued so that the image changes in step with the messages; ChangePicture2 applies it at
+	/// Queued so that the image changes in step with the messages; ApplyPicture applies it at
 	/// once.
 	/// </summary>
 	public void ChangePicture( string name ) {
@@ -385,7 +385,7 @@ public class UnityMain : MonoBehaviour, IGUI {
 	/// board1..board5 at random. A value of 0 uses the bare name, and an unknown name leaves the
 	/// picture unchanged. The background image is always the front name plus "back".
 	/// </summary>
-	public void ChangePicture2( string name ) {
+	public void ApplyPicture( string name ) {
 		int i = -1;
 		switch ( name ) {
 			case "anime":
@@ -451,7 +451,7 @@ public class UnityMain : MonoBehaviour, IGUI {
 	/// Applies a sound now. currentsound is recorded even while muted, so that unmuting can resume
 	/// it.
 	/// </summary>
-	public void ChangeSound2( string name ) {
+	public void ApplySound( string name ) {
 		currentsound = name;
 		if ( name == "Silence" || mute ) {
 			backgroundChannel.Stop();
@@ -1218,12 +1218,12 @@ public class UnityMain : MonoBehaviour, IGUI {
 	
 	/// <summary>
 	/// Muting stops playback and clears the clip, so that unmuting reloads currentsound instead of
-	/// being skipped by the same-name check in ChangeSound2.
+	/// being skipped by the same-name check in ApplySound.
 	/// </summary>
 	public void MuteButton() {
 		if ( mute ) {
 			mute = false;
-			ChangeSound2( currentsound );
+			ApplySound( currentsound );
 		}
 		else {
 			mute = true;
@@ -1271,7 +1271,7 @@ public class UnityMain : MonoBehaviour, IGUI {
 	}
 	
 	/// <summary>
-	/// Styles are static and rebuilt on every Start; ChangePicture2 later swaps the foreground and
+	/// Styles are static and rebuilt on every Start; ApplyPicture later swaps the foreground and
 	/// background textures in place.
 	/// </summary>
 	public static void InitializeStyles() {

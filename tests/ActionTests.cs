@@ -115,8 +115,8 @@ public class ActionTests {
 		engine.Click( "Unmute" );
 		Assert.EndsWith( "[ Mute ]\n(sound: BackgroundNoiseActive)", engine.Screen() );
 		// Silence, then the clip that played before it.
-		engine.game.ChangeSound2( "Silence" );
-		engine.game.ChangeSound2( "BackgroundNoiseActive" );
+		engine.game.ApplySound( "Silence" );
+		engine.game.ApplySound( "BackgroundNoiseActive" );
 		Assert.EndsWith( "(sound: BackgroundNoiseActive)", engine.Screen() );
 	}
 }
