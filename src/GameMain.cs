@@ -487,9 +487,8 @@ public static class GameMain {
 			gui.FoodFailedFeedback();
 			ChangeHealth(-20);
 		} else {
-			Item food = items[index];
-			gui.FoodFeedback(food);
-			if (food.Use()) {
+			gui.FoodFeedback(item);
+			if (item.Use()) {
 				items.Remove(items[index]);
 			}
 			gui.FoodFinishFeedback();
