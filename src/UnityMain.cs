@@ -462,7 +462,7 @@ public class UnityMain : MonoBehaviour, IGUI {
 			if ( backgroundSound != null ) {
 				// A clip that is already playing is not restarted, so its loop runs on across
 				// identical requests.
-				if ( ( backgroundSound as UnityEngine.Object ).name == name ) return;
+				if ( backgroundSound.name == name ) return;
 			}
 			try {
 				backgroundSound = (AudioClip)Resources.Load( name );
