@@ -966,7 +966,7 @@ public class UnityMain : MonoBehaviour, IGUI {
 			}
 		}
 		
-		GUI.Box( new Rect( ConvertX( 0f ), ConvertY( 0f ), ConvertX( 100f ), ConvertY( 75f ) ), "", backgroundStyle );
+		GUI.Box( new Rect( ConvertX( 0f ), ConvertY( 0f ), ConvertX( VIRTUAL_WIDTH ), ConvertY( VIRTUAL_HEIGHT ) ), "", backgroundStyle );
 		
 		// The picture frame appears only on the main and sleep screens; item screens cover that
 		// area with lists.
