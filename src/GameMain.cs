@@ -184,9 +184,9 @@ public static class GameMain {
 		// 3, it is switched off on day 11.
 		if (day - mmo_last_date > 7) mmo_subscription_enabled = false;
 		gui.DayFeedback(day);
-		int depressionLoss = DailyDepression();
-		depression += depressionLoss;
-		gui.DepressionFeedback(depressionLoss);
+		int depressionGain = DailyDepression();
+		depression += depressionGain;
+		gui.DepressionFeedback(depressionGain);
 		// Daily depression is checked before food, income and rent, so a depression ending wins
 		// over every later event of the day.
 		if (CheckEnd()) return false;
@@ -400,10 +400,10 @@ public static class GameMain {
 			ChangeCourage(System.Convert.ToInt32(Math.Round(-90 + Math.Pow(social, 0.5) * 8)));
 			ChangeHope(System.Convert.ToInt32(Math.Round(-35 + Math.Pow(social, 0.5) * 4)));
 			// Depression is scaled by social status, example: social = 60, depression = 50 -> 50 * (1.5 - (0.5 * (60 / 100))) = 60.
-			int posDepression = System.Convert.ToInt32(Math.Round(depression * (1.5f - (0.5f * (social / 100f)))));
-			int depressionLoss = posDepression - depression;
-			depression = posDepression;
-			gui.DepressionFeedback(depressionLoss);
+			int newDepression = System.Convert.ToInt32(Math.Round(depression * (1.5f - (0.5f * (social / 100f)))));
+			int depressionGain = newDepression - depression;
+			depression = newDepression;
+			gui.DepressionFeedback(depressionGain);
 			gui.OutsideFinishFeedback();
 			gui.EndTurn();
 			return true;
@@ -428,9 +428,9 @@ public static class GameMain {
 			int amount = rand.Next(1, 150);
 			gui.WorkFinishFeedback(amount);
 			// Depression gain up to 5 and HOPE gain up to 10, both shrinking as income grows
-			int posDepression = System.Convert.ToInt32(Math.Round(5f * ((150 - amount) / 150f)));
-			depression += posDepression;
-			gui.DepressionFeedback(posDepression);
+			int depressionGain = System.Convert.ToInt32(Math.Round(5f * ((150 - amount) / 150f)));
+			depression += depressionGain;
+			gui.DepressionFeedback(depressionGain);
 			ChangeHope (System.Convert.ToInt32(Math.Round(10f * ((150 - amount) / 150f))));
 			cash += amount;
 			gui.CashFeedback(amount);
@@ -471,12 +471,12 @@ public static class GameMain {
 
 	public static int DailyDepression() {
 		// Base depression gain
-		float depression = 0.1f * (100 - hope);
+		float depressionGain = 0.1f * (100 - hope);
 		// Game days go up, character spends more time alone, depression goes up
-		depression = depression * (1 + (day / 100f));
+		depressionGain = depressionGain * (1 + (day / 100f));
 		// Less healthy, more depression
-		depression += ((100 - health) / 14f);
-		return System.Convert.ToInt32(Math.Round(depression));
+		depressionGain += ((100 - health) / 14f);
+		return System.Convert.ToInt32(Math.Round(depressionGain));
 	}
 
 	public static void EatFood() {
@@ -578,9 +578,9 @@ public static class GameMain {
 	public static void CantPlayMMO() {
 		gui.MMOCantFeedback();
 		// Adds 40% of current depression, e.g. 50 becomes 70.
-		int depressionFeedback = System.Convert.ToInt32(Math.Round(depression * 0.4));
-		depression += depressionFeedback;
-		gui.DepressionFeedback(depressionFeedback);
+		int depressionGain = System.Convert.ToInt32(Math.Round(depression * 0.4));
+		depression += depressionGain;
+		gui.DepressionFeedback(depressionGain);
 	}
 
 	// End game wrappers to make logic more simple
