@@ -306,7 +306,7 @@ public static class GameMain {
 	public static void BrowseBoards() {
 		gui.BoardFeedback();
 		Random rand = new Random();
-		// Raises the player's a bit
+		// Raises the player's social contact a bit
 		int socGain = rand.Next(3, 10);
 		// Board browsing cannot raise social above 20. If social is already above 20, socGain goes
 		// non-positive and nothing is applied.
